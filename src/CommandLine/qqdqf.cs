@@ -1,0 +1,131 @@
+using System;
+
+#pragma warning disable 1591
+
+namespace CommandLine
+{
+  [CommandLineAttribute]
+  public partial class CommandLineApp
+  {
+    public static char Keyre;
+    public static string line;
+    public static int Index;
+    public static int InputLength;
+    public static int KeyCode;
+    public static object[] ReservedArray1;
+    public static object[] ReservedArray2;
+    public static object[] ReservedArray3;
+    public static object[] ReservedArray4;
+    public static object[] ReservedArray5;
+    public static object[] ReservedArray6;
+    public static object[] ReservedArray7;
+    public static object[] ReservedArray8;
+    public static object[] ReservedArray9;
+    public static bool Initialized;
+
+    public static void RunCommandLine()
+    {
+      do
+      {
+        // InputLength is the 1-based slot for the next key, so typed codes sit in slots
+        // 1..InputLength-1.
+        InputLength = 1;
+        do
+        {
+          CRT.CRT.GotoXY(0, 250);
+          PABCSystem.PABCSystem.Writeln(("Командная строка "));
+          CRT.CRT.GotoXY(0, 30);
+          PABCSystem.PABCSystem.Writeln(("Для вывода команд введите \"help\""));
+          CRT.CRT.GotoXY(0, 35);
+          PABCSystem.PABCSystem.Writeln(("Для выхода нажмите \"ESC\""));
+          CRT.CRT.GotoXY(0, 40);
+          PABCSystem.PABCSystem.Writeln(("Для продолжения нажмите \"Enter или для выхода через \"Shift\" нажмите 3"));
+          CRT.CRT.GotoXY(0, 45);
+          int shownCount = InputLength;
+          for (Index = 1; Index <= shownCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
+          Keyre = CRT.CRT.ReadKey();
+          if (Keyre == (char)0) Keyre = (char)0;
+          // Backspace (char 8) shortens InputLength by one, so the next key overwrites that slot.
+          if (Keyre == (char)8 && InputLength >= 0)
+          {
+            symbolkey.NullBasedArray[InputLength - 1] = 0;
+            InputLength -= 1;
+            CRT.CRT.GotoXY(0, 45);
+            int remainingCount = InputLength;
+            for (Index = 1; Index <= remainingCount; Index++) PABCSystem.PABCSystem.Write(symbolkey.NullBasedArray[Index - 1]);
+          }
+          else
+          {
+            // Every key except backspace is stored as its code, including Enter, '#' and an
+            // extended key's '\0'.
+            KeyCode = PABCSystem.PABCSystem.Ord(Keyre);
+            symbolkey.NullBasedArray[InputLength - 1] = KeyCode;
+            InputLength += 1;
+            if (InputLength > 0)
+            {
+              CRT.CRT.GotoXY(0, 45);
+              int typedCount = InputLength;
+              for (Index = 1; Index <= typedCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
+            }
+            else
+            {
+              CRT.CRT.GotoXY(0, 45);
+              PABCSystem.PABCSystem.Writeln(("  "));
+            }
+          }
+          // A 0 code just stored (the first half of an extended key) is cleared along with the
+          // slot after it, and InputLength drops by two, e.g. 3 to 1.
+          if (InputLength >= 2)
+            if (symbolkey.NullBasedArray[InputLength - 1 - 1] == 0)
+            {
+              symbolkey.NullBasedArray[InputLength - 1] = 0;
+              symbolkey.NullBasedArray[InputLength - 1 - 1] = 0;
+              InputLength = InputLength - 1 - 1;
+            }
+          // Keeps InputLength at least 1 so that index InputLength-1 stays valid for the next
+          // store.
+          if (InputLength <= 0) InputLength = 1;
+          // Clears after every key; the prompts are redrawn on the next pass.
+          CRT.CRT.ClrScr();
+        }
+        while (!((Keyre == '\r') || (Keyre == '#') || (Keyre == 0x2116)));
+        PABCSystem.PABCSystem.Writeln((symbolkey));
+      }
+      while (!((Keyre == '#') || (Keyre == 0x2116)));
+    }
+    public static void InitializeRuntime()
+    {
+      // The flag makes repeat calls do nothing.
+      if (!Initialized)
+      {
+        Initialized = true;
+        PABCSystem.PABCSystem.IsConsoleApplication = true;
+        PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
+        PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
+        PABCSystem_implementation______.PABCSystem_implementation______.__InitModule();
+        PABCExtensions_implementation______.PABCExtensions_implementation______.__InitModule();
+        __RunMode_implementation______.__RunMode_implementation______.__InitModule();
+        // CRT runs after the other runtime modules, and it may halt the program.
+        CRT_implementation______.CRT_implementation______.Init();
+      }
+    }
+    /// <summary>
+    /// Buffers are created only when null, so repeat calls keep symbolkey but overwrite all five
+    /// command strings.
+    /// </summary>
+    public static void InitializeCommands()
+    {
+      if ((object)command == null) command = new CommandBuffer();
+      CommandBuffer buffer = command;
+      string[] f = buffer.NullBasedArray;
+      f[0] = (" add");
+      f[1] = ("paste ");
+      f[2] = ("delete");
+      f[3] = (" 4. Graph");
+      f[4] = (" 5. Exit");
+      if ((object)symbolkey == null) symbolkey = new KeyCodeBuffer();
+      line = ("");
+    }
+  }
+  public class CommandLineAttribute : Attribute { }
+}
