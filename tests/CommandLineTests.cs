@@ -91,6 +91,19 @@ namespace CommandLine.Tests
     }
 
     [Fact]
+    public void HelpShowsTheFiveCommandsAndEscEnds()
+    {
+      using (var terminal = new Terminal())
+      {
+        terminal.WaitFor("Командная строка");
+        terminal.Type("help\r");
+        foreach (string commandText in new[] { " add", "paste ", "delete", " 4. Graph", " 5. Exit" }) terminal.WaitFor(commandText + "\r\n");
+        terminal.Type("\x1b");
+        Assert.Equal(0, terminal.ExitCode());
+      }
+    }
+
+    [Fact]
     public void CommandBufferCloneIsEqualAndIndependent()
     {
       var source = new CommandBuffer();

@@ -88,10 +88,15 @@ namespace CommandLine
           // Clears after every key; the prompts are redrawn on the next pass.
           CRT.CRT.ClrScr();
         }
-        while (!((Keyre == '\r') || (Keyre == '#') || (Keyre == 0x2116)));
+        while (!((Keyre == '\r') || (Keyre == '#') || (Keyre == 0x2116) || (Keyre == (char)27)));
         PABCSystem.PABCSystem.Writeln((symbolkey));
+        // The typed text is the codes before the Enter's own code, in slot InputLength-1.
+        line = ("");
+        for (Index = 1; Index <= InputLength - 2; Index++) line += PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]);
+        if (line == "help")
+          foreach (string commandText in command) PABCSystem.PABCSystem.Writeln((commandText));
       }
-      while (!((Keyre == '#') || (Keyre == 0x2116)));
+      while (!((Keyre == '#') || (Keyre == 0x2116) || (Keyre == (char)27)));
     }
     public static void InitializeRuntime()
     {
