@@ -104,6 +104,19 @@ namespace CommandLine.Tests
     }
 
     [Fact]
+    public void BackspaceTakesBackOneKey()
+    {
+      using (var terminal = new Terminal())
+      {
+        terminal.WaitFor("Командная строка");
+        terminal.Type("abc\x7fx\r");
+        terminal.WaitFor("[97,98,120,13,");
+        terminal.Type("#");
+        Assert.Equal(0, terminal.ExitCode());
+      }
+    }
+
+    [Fact]
     public void CommandBufferCloneIsEqualAndIndependent()
     {
       var source = new CommandBuffer();

@@ -41,7 +41,7 @@ namespace CommandLine
           CRT.CRT.GotoXY(0, 40);
           PABCSystem.PABCSystem.Writeln(("Для продолжения нажмите \"Enter или для выхода через \"Shift\" нажмите 3"));
           CRT.CRT.GotoXY(0, 45);
-          int shownCount = InputLength;
+          int shownCount = InputLength - 1;
           for (Index = 1; Index <= shownCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
           Keyre = CRT.CRT.ReadKey();
           if (Keyre == (char)0) Keyre = (char)0;
@@ -74,13 +74,13 @@ namespace CommandLine
             }
           }
           // A 0 code just stored (the first half of an extended key) is cleared along with the
-          // slot after it, and InputLength drops by two, e.g. 3 to 1.
+          // slot after it, and InputLength steps back by one to that 0's slot, e.g. 3 to 2.
           if (InputLength >= 2)
             if (symbolkey.NullBasedArray[InputLength - 1 - 1] == 0)
             {
               symbolkey.NullBasedArray[InputLength - 1] = 0;
               symbolkey.NullBasedArray[InputLength - 1 - 1] = 0;
-              InputLength = InputLength - 1 - 1;
+              InputLength = InputLength - 1;
             }
           // Keeps InputLength at least 1 so that index InputLength-1 stays valid for the next
           // store.
