@@ -85,6 +85,9 @@ namespace CommandLine.Tests
         terminal.WaitFor("Командная строка");
         terminal.Type("ab\r");
         terminal.WaitFor("[97,98,13,0,");
+        // Left and End (the terminal's application-mode sequences) add no key and don't end.
+        terminal.Type("d\x1bOD\x1bOFe\r");
+        terminal.WaitFor("[100,101,13,0,");
         terminal.Type("#");
         Assert.Equal(0, terminal.ExitCode());
       }

@@ -44,7 +44,9 @@ namespace CommandLine
           int shownCount = InputLength - 1;
           for (Index = 1; Index <= shownCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
           Keyre = CRT.CRT.ReadKey();
-          if (Keyre == (char)0) Keyre = (char)0;
+          // An extended key's own code follows its '\0' and is read here: Backspace's (a terminal
+          // may send Backspace so) stays Backspace, any other leaves the '\0' that is dropped below.
+          if (Keyre == (char)0 && CRT.CRT.ReadKey() == (char)8) Keyre = (char)8;
           // Backspace (char 8) shortens InputLength by one, so the next key overwrites that slot.
           if (Keyre == (char)8 && InputLength >= 0)
           {
