@@ -85,6 +85,8 @@ namespace CommandLine.Tests
         terminal.WaitFor("Командная строка");
         terminal.Type("ab\r");
         terminal.WaitFor("[97,98,13,0,");
+        terminal.Type("c\r");
+        terminal.WaitFor("[99,13,0,");
         // Left and End (the terminal's application-mode sequences) add no key and don't end.
         terminal.Type("d\x1bOD\x1bOFe\r");
         terminal.WaitFor("[100,101,13,0,");

@@ -30,6 +30,8 @@ namespace CommandLine
         // InputLength is the 1-based slot for the next key, so typed codes sit in slots
         // 1..InputLength-1.
         InputLength = 1;
+        // Each command starts on an empty buffer, so its printout holds no codes of the one before.
+        Array.Clear(symbolkey.NullBasedArray, 0, symbolkey.NullBasedArray.Length);
         do
         {
           CRT.CRT.GotoXY(0, 250);
