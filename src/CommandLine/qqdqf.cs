@@ -55,8 +55,8 @@ namespace CommandLine
             symbolkey.NullBasedArray[InputLength - 1] = 0;
             InputLength -= 1;
             CRT.CRT.GotoXY(0, 45);
-            int remainingCount = InputLength;
-            for (Index = 1; Index <= remainingCount; Index++) PABCSystem.PABCSystem.Write(symbolkey.NullBasedArray[Index - 1]);
+            int remainingCount = InputLength - 1;
+            for (Index = 1; Index <= remainingCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
           }
           else
           {
@@ -68,7 +68,7 @@ namespace CommandLine
             if (InputLength > 0)
             {
               CRT.CRT.GotoXY(0, 45);
-              int typedCount = InputLength;
+              int typedCount = InputLength - 1;
               for (Index = 1; Index <= typedCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
             }
             else
