@@ -7,7 +7,7 @@ namespace CommandLine
   [CommandLineAttribute]
   public partial class CommandLineApp
   {
-    public static char Keyre;
+    public static char Key;
     public static string line;
     public static int Index;
     public static int InputLength;
@@ -45,12 +45,12 @@ namespace CommandLine
           CRT.CRT.GotoXY(0, 45);
           int shownCount = InputLength - 1;
           for (Index = 1; Index <= shownCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
-          Keyre = CRT.CRT.ReadKey();
+          Key = CRT.CRT.ReadKey();
           // An extended key's own code follows its '\0' and is read here: Backspace's (a terminal
           // may send Backspace so) stays Backspace, any other leaves the '\0' that is dropped below.
-          if (Keyre == (char)0 && CRT.CRT.ReadKey() == (char)8) Keyre = (char)8;
+          if (Key == (char)0 && CRT.CRT.ReadKey() == (char)8) Key = (char)8;
           // Backspace (char 8) shortens InputLength by one, so the next key overwrites that slot.
-          if (Keyre == (char)8 && InputLength >= 0)
+          if (Key == (char)8 && InputLength >= 0)
           {
             symbolkey.NullBasedArray[InputLength - 1] = 0;
             InputLength -= 1;
@@ -62,7 +62,7 @@ namespace CommandLine
           {
             // Every key except backspace is stored as its code, including Enter, '#' and an
             // extended key's '\0'.
-            KeyCode = PABCSystem.PABCSystem.Ord(Keyre);
+            KeyCode = PABCSystem.PABCSystem.Ord(Key);
             symbolkey.NullBasedArray[InputLength - 1] = KeyCode;
             InputLength += 1;
             if (InputLength > 0)
@@ -92,7 +92,7 @@ namespace CommandLine
           // Clears after every key; the prompts are redrawn on the next pass.
           CRT.CRT.ClrScr();
         }
-        while (!((Keyre == '\r') || (Keyre == '#') || (Keyre == 0x2116) || (Keyre == (char)27)));
+        while (!((Key == '\r') || (Key == '#') || (Key == 0x2116) || (Key == (char)27)));
         PABCSystem.PABCSystem.Writeln((symbolkey));
         // The typed text is the codes before the Enter's own code, in slot InputLength-1.
         line = ("");
@@ -100,7 +100,7 @@ namespace CommandLine
         if (line == "help")
           foreach (string commandText in command) PABCSystem.PABCSystem.Writeln((commandText));
       }
-      while (!((Keyre == '#') || (Keyre == 0x2116) || (Keyre == (char)27)));
+      while (!((Key == '#') || (Key == 0x2116) || (Key == (char)27)));
     }
     public static void InitializeRuntime()
     {
