@@ -35,13 +35,13 @@ namespace CommandLine
         do
         {
           CRT.CRT.GotoXY(0, 250);
-          PABCSystem.PABCSystem.Writeln(("Командная строка "));
+          PABCSystem.PABCSystem.Writeln("Командная строка ");
           CRT.CRT.GotoXY(0, 30);
-          PABCSystem.PABCSystem.Writeln(("Для вывода команд введите \"help\""));
+          PABCSystem.PABCSystem.Writeln("Для вывода команд введите \"help\"");
           CRT.CRT.GotoXY(0, 35);
-          PABCSystem.PABCSystem.Writeln(("Для выхода нажмите \"ESC\""));
+          PABCSystem.PABCSystem.Writeln("Для выхода нажмите \"ESC\"");
           CRT.CRT.GotoXY(0, 40);
-          PABCSystem.PABCSystem.Writeln(("Для продолжения нажмите \"Enter или для выхода через \"Shift\" нажмите 3"));
+          PABCSystem.PABCSystem.Writeln("Для продолжения нажмите \"Enter или для выхода через \"Shift\" нажмите 3");
           CRT.CRT.GotoXY(0, 45);
           int shownCount = InputLength - 1;
           for (Index = 1; Index <= shownCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
@@ -74,7 +74,7 @@ namespace CommandLine
             else
             {
               CRT.CRT.GotoXY(0, 45);
-              PABCSystem.PABCSystem.Writeln(("  "));
+              PABCSystem.PABCSystem.Writeln("  ");
             }
           }
           // A 0 code just stored (the first half of an extended key) is cleared along with the
@@ -93,12 +93,12 @@ namespace CommandLine
           CRT.CRT.ClrScr();
         }
         while (!((Key == '\r') || (Key == '#') || (Key == 0x2116) || (Key == (char)27)));
-        PABCSystem.PABCSystem.Writeln((symbolkey));
+        PABCSystem.PABCSystem.Writeln(symbolkey);
         // The typed text is the codes before the Enter's own code, in slot InputLength-1.
-        line = ("");
+        line = "";
         for (Index = 1; Index <= InputLength - 2; Index++) line += PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]);
         if (line == "help")
-          foreach (string commandText in command) PABCSystem.PABCSystem.Writeln((commandText));
+          foreach (string commandText in command) PABCSystem.PABCSystem.Writeln(commandText);
       }
       while (!((Key == '#') || (Key == 0x2116) || (Key == (char)27)));
     }
@@ -127,13 +127,13 @@ namespace CommandLine
       if ((object)command == null) command = new CommandBuffer();
       CommandBuffer buffer = command;
       string[] f = buffer.NullBasedArray;
-      f[0] = (" add");
-      f[1] = ("paste ");
-      f[2] = ("delete");
-      f[3] = (" 4. Graph");
-      f[4] = (" 5. Exit");
+      f[0] = " add";
+      f[1] = "paste ";
+      f[2] = "delete";
+      f[3] = " 4. Graph";
+      f[4] = " 5. Exit";
       if ((object)symbolkey == null) symbolkey = new KeyCodeBuffer();
-      line = ("");
+      line = "";
     }
   }
   public class CommandLineAttribute : Attribute { }
