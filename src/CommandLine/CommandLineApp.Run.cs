@@ -43,8 +43,7 @@ namespace CommandLine
           CRT.CRT.GotoXY(0, 40);
           PABCSystem.PABCSystem.Writeln("Для продолжения нажмите \"Enter или для выхода через \"Shift\" нажмите 3");
           CRT.CRT.GotoXY(0, 45);
-          int shownCount = InputLength - 1;
-          for (Index = 1; Index <= shownCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
+          for (Index = 1; Index <= InputLength - 1; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
           Key = CRT.CRT.ReadKey();
           // An extended key's own code follows its '\0' and is read here: Backspace's (a terminal
           // may send Backspace so) stays Backspace, any other leaves the '\0' that is dropped below.
@@ -55,8 +54,7 @@ namespace CommandLine
             symbolkey.NullBasedArray[InputLength - 1] = 0;
             InputLength -= 1;
             CRT.CRT.GotoXY(0, 45);
-            int remainingCount = InputLength - 1;
-            for (Index = 1; Index <= remainingCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
+            for (Index = 1; Index <= InputLength - 1; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
           }
           else
           {
@@ -68,8 +66,7 @@ namespace CommandLine
             if (InputLength > 0)
             {
               CRT.CRT.GotoXY(0, 45);
-              int typedCount = InputLength - 1;
-              for (Index = 1; Index <= typedCount; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
+              for (Index = 1; Index <= InputLength - 1; Index++) PABCSystem.PABCSystem.Write(PABCSystem.PABCSystem.Chr((ushort)symbolkey.NullBasedArray[Index - 1]));
             }
             else
             {
@@ -80,11 +77,11 @@ namespace CommandLine
           // A 0 code just stored (the first half of an extended key) is cleared along with the
           // slot after it, and InputLength steps back by one to that 0's slot, e.g. 3 to 2.
           if (InputLength >= 2)
-            if (symbolkey.NullBasedArray[InputLength - 1 - 1] == 0)
+            if (symbolkey.NullBasedArray[InputLength - 2] == 0)
             {
               symbolkey.NullBasedArray[InputLength - 1] = 0;
-              symbolkey.NullBasedArray[InputLength - 1 - 1] = 0;
-              InputLength = InputLength - 1;
+              symbolkey.NullBasedArray[InputLength - 2] = 0;
+              InputLength -= 1;
             }
           // Keeps InputLength at least 1 so that index InputLength-1 stays valid for the next
           // store.
@@ -125,13 +122,11 @@ namespace CommandLine
     public static void InitializeCommands()
     {
       if ((object)command == null) command = new CommandBuffer();
-      CommandBuffer buffer = command;
-      string[] f = buffer.NullBasedArray;
-      f[0] = " add";
-      f[1] = "paste ";
-      f[2] = "delete";
-      f[3] = " 4. Graph";
-      f[4] = " 5. Exit";
+      command.NullBasedArray[0] = " add";
+      command.NullBasedArray[1] = "paste ";
+      command.NullBasedArray[2] = "delete";
+      command.NullBasedArray[3] = " 4. Graph";
+      command.NullBasedArray[4] = " 5. Exit";
       if ((object)symbolkey == null) symbolkey = new KeyCodeBuffer();
       line = "";
     }
