@@ -29,14 +29,13 @@ namespace CRT
     {
       if (CRT_implementation______.CRT_implementation______.nextkey != PABCSystem.PABCSystem.Chr(0))
       {
-        char result__ = CRT_implementation______.CRT_implementation______.nextkey;
+        char pendingKey = CRT_implementation______.CRT_implementation______.nextkey;
         CRT_implementation______.CRT_implementation______.nextkey = '\x00';
-        return result__;
+        return pendingKey;
       }
       ConsoleKeyInfo cki = Console.ReadKey(true);
-      char result = Convert.ToChar(cki.KeyChar);
       if (cki.KeyChar == 0) CRT_implementation______.CRT_implementation______.nextkey = Convert.ToChar(cki.Key);
-      return result;
+      return cki.KeyChar;
     }
     public static void ClrScr()
     {
